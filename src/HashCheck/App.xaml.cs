@@ -1,0 +1,7 @@
+using System.Windows;
+
+namespace HashCheck;
+
+internal partial class App : Application
+{
+}
