@@ -70,12 +70,11 @@ internal static class HashingService
                     }
 
                     token.ThrowIfCancellationRequested();
-                    var currentFile = new FileInfo(path);
-                    currentFile.Refresh();
-                    if (!currentFile.Exists ||
+                    file.Refresh();
+                    if (!file.Exists ||
                         total != originalSize ||
-                        currentFile.Length != originalSize ||
-                        currentFile.LastWriteTimeUtc != originalModified)
+                        file.Length != originalSize ||
+                        file.LastWriteTimeUtc != originalModified)
                     {
                         throw new FileChangedException();
                     }
